@@ -1,0 +1,68 @@
+using System.Reflection;
+using Xunit;
+
+namespace SnowStorm.Tests
+{
+    public class SnowEngineTests
+    {
+        internal static SnowFlake[] FlakesOf(SnowEngine engine)
+        {
+            return (SnowFlake[]) typeof(SnowEngine).GetField("snowFlakes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+        }
+
+        private static SnowEngine EngineFullOfFlakes(double x, double y)
+        {
+            SnowEngine engine = new SnowEngine(500, 240.0, 294.0);
+            for (int i = 0; i < 500; i++)
+            {
+                engine.generateSnowFlake(x, y, 3.0, 3.0);
+            }
+            return engine;
+        }
+
+        [Theory]
+        [InlineData(1000.0, 0.0, 236.0)]
+        [InlineData(-1000.0, 0.0, 4.0)]
+        [InlineData(0.0, 1000.0, 290.0)]
+        [InlineData(0.0, -1000.0, 4.0)]
+        public void UpdateKeepsFlakesFourPixelsInsideEachEdge(double xG, double yG, double edge)
+        {
+            SnowEngine engine = EngineFullOfFlakes(240.0, 294.0);
+            engine.update(xG, yG);
+            Assert.All(FlakesOf(engine), flake => Assert.Equal(edge, xG != 0.0 ? flake.x : flake.y));
+        }
+
+        [Fact]
+        public void NaNDirectionReplacesFlakesInsideTheMargin()
+        {
+            // The flakes start in the corner, at 1 to 2 px, outside the 5 px margin.
+            SnowEngine engine = EngineFullOfFlakes(1.0, 1.0);
+            engine.update(double.NaN, double.NaN);
+            Assert.All(FlakesOf(engine), flake =>
+            {
+                Assert.InRange(flake.x, 5.0, 235.999);
+                Assert.InRange(flake.y, 5.0, 289.999);
+            });
+        }
+
+        [Fact]
+        public void GenerateSnowFlakeFillsTheNextDeadSlotWithinTheStatedRanges()
+        {
+            SnowEngine engine = new SnowEngine(100, 240.0, 294.0);
+            for (int i = 0; i < 99; i++)
+            {
+                engine.generateSnowFlake(240.0, 147.0, 3.0, 3.0);
+            }
+            SnowFlake[] flakes = FlakesOf(engine);
+            Assert.Equal(SnowFlake.SNOW_FLAKE_IS_DEAD, flakes[99].state);
+            for (int i = 0; i < 99; i++)
+            {
+                Assert.Equal(SnowFlake.SNOW_FLAKE_IN_AIR, flakes[i].state);
+                Assert.InRange(flakes[i].x, 1.0, 240.999);
+                Assert.InRange(flakes[i].y, 1.0, 147.999);
+                Assert.InRange(flakes[i].xv, 1.75, 5.749);
+                Assert.InRange(flakes[i].yv, 1.75, 5.749);
+            }
+        }
+    }
+}
