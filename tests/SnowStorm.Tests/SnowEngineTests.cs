@@ -10,10 +10,10 @@ namespace SnowStorm.Tests
             return (SnowFlake[]) typeof(SnowEngine).GetField("snowFlakes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
         }
 
-        private static SnowEngine EngineFullOfFlakes(double x, double y)
+        private static SnowEngine EngineWithFlakes(int generated, double x, double y)
         {
             SnowEngine engine = new SnowEngine(500, 240.0, 294.0);
-            for (int i = 0; i < 500; i++)
+            for (int i = 0; i < generated; i++)
             {
                 engine.generateSnowFlake(x, y, 3.0, 3.0);
             }
@@ -27,7 +27,7 @@ namespace SnowStorm.Tests
         [InlineData(0.0, -1000.0, 4.0)]
         public void UpdateKeepsFlakesFourPixelsInsideEachEdge(double xG, double yG, double edge)
         {
-            SnowEngine engine = EngineFullOfFlakes(240.0, 294.0);
+            SnowEngine engine = EngineWithFlakes(500, 240.0, 294.0);
             engine.update(xG, yG);
             Assert.All(FlakesOf(engine), flake => Assert.Equal(edge, xG != 0.0 ? flake.x : flake.y));
         }
@@ -36,7 +36,7 @@ namespace SnowStorm.Tests
         public void NaNDirectionReplacesFlakesInsideTheMargin()
         {
             // The flakes start in the corner, at 1 to 2 px, outside the 5 px margin.
-            SnowEngine engine = EngineFullOfFlakes(1.0, 1.0);
+            SnowEngine engine = EngineWithFlakes(500, 1.0, 1.0);
             engine.update(double.NaN, double.NaN);
             Assert.All(FlakesOf(engine), flake =>
             {
@@ -48,14 +48,9 @@ namespace SnowStorm.Tests
         [Fact]
         public void GenerateSnowFlakeFillsTheNextDeadSlotWithinTheStatedRanges()
         {
-            SnowEngine engine = new SnowEngine(100, 240.0, 294.0);
-            for (int i = 0; i < 99; i++)
-            {
-                engine.generateSnowFlake(240.0, 147.0, 3.0, 3.0);
-            }
-            SnowFlake[] flakes = FlakesOf(engine);
-            Assert.Equal(SnowFlake.SNOW_FLAKE_IS_DEAD, flakes[99].state);
-            for (int i = 0; i < 99; i++)
+            SnowFlake[] flakes = FlakesOf(EngineWithFlakes(499, 240.0, 147.0));
+            Assert.Equal(SnowFlake.SNOW_FLAKE_IS_DEAD, flakes[499].state);
+            for (int i = 0; i < 499; i++)
             {
                 Assert.Equal(SnowFlake.SNOW_FLAKE_IN_AIR, flakes[i].state);
                 Assert.InRange(flakes[i].x, 1.0, 240.999);
