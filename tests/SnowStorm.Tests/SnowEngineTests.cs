@@ -10,6 +10,15 @@ namespace SnowStorm.Tests
             return (SnowFlake[]) typeof(SnowEngine).GetField("snowFlakes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
         }
 
+        /// <summary>
+        /// The engine's ranges are half-open, [min, max), as its comments state them.
+        /// </summary>
+        private static void AssertInHalfOpenRange(double value, double min, double max)
+        {
+            Assert.InRange(value, min, max);
+            Assert.NotEqual(max, value);
+        }
+
         private static SnowEngine EngineWithFlakes(int generated, double x, double y)
         {
             SnowEngine engine = new SnowEngine(500, 240.0, 294.0);
@@ -40,8 +49,8 @@ namespace SnowStorm.Tests
             engine.update(double.NaN, double.NaN);
             Assert.All(FlakesOf(engine), flake =>
             {
-                Assert.InRange(flake.x, 5.0, 235.999);
-                Assert.InRange(flake.y, 5.0, 289.999);
+                AssertInHalfOpenRange(flake.x, 5.0, 236.0);
+                AssertInHalfOpenRange(flake.y, 5.0, 290.0);
             });
         }
 
@@ -53,10 +62,10 @@ namespace SnowStorm.Tests
             for (int i = 0; i < 499; i++)
             {
                 Assert.Equal(SnowFlake.SNOW_FLAKE_IN_AIR, flakes[i].state);
-                Assert.InRange(flakes[i].x, 1.0, 240.999);
-                Assert.InRange(flakes[i].y, 1.0, 147.999);
-                Assert.InRange(flakes[i].xv, 1.75, 5.749);
-                Assert.InRange(flakes[i].yv, 1.75, 5.749);
+                AssertInHalfOpenRange(flakes[i].x, 1.0, 241.0);
+                AssertInHalfOpenRange(flakes[i].y, 1.0, 148.0);
+                AssertInHalfOpenRange(flakes[i].xv, 1.75, 5.75);
+                AssertInHalfOpenRange(flakes[i].yv, 1.75, 5.75);
             }
         }
     }
