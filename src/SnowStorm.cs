@@ -108,7 +108,7 @@ namespace SnowStorm
             // Together with the empty background paint, this keeps the screen from flickering on
             // each tick.
             Graphics g = Graphics.FromImage(bmp);
-            g.FillRectangle(new SolidBrush(Color.White), 0, 0, bmp.Width, bmp.Height);
+            g.FillRectangle(Brushes.White, 0, 0, bmp.Width, bmp.Height);
             DrawSnowman(g);
             snowEngine.render(g);
             pe.Graphics.DrawImage(bmp, 0, 0, base.ClientRectangle, GraphicsUnit.Pixel);
