@@ -19,7 +19,7 @@ namespace SnowStorm
         /// <summary>
         /// This many flakes are created, and the engine is sized to hold the same number.
         /// </summary>
-        private int numberOfSnowFlakes = 0x191;
+        private int numberOfSnowFlakes = 401;
         private SnowEngine snowEngine;
         private Timer snowTimer;
 
@@ -85,13 +85,13 @@ namespace SnowStorm
             exitMenuItem.Click += new EventHandler(exit_click);
 
             snowTimer.Enabled = true;
-            snowTimer.Interval = 0x19;
+            snowTimer.Interval = 25;
             snowTimer.Tick += new EventHandler(snowTimer_Tick);
 
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             base.AutoScroll = true;
-            base.ClientSize = new Size(240, 0x126);
+            base.ClientSize = new Size(240, 294);
             base.Icon = (Icon) resources.GetObject("$this.Icon");
             base.Location = new Point(0, 0);
             base.Menu = mainMenu;
