@@ -38,12 +38,12 @@ namespace SnowStorm
                 SnowMan = new Bitmap(PicturesResource.SnowMan2);
             }
 
-            snowEngine = new SnowEngine(numberOfSnowFlakes, (double)base.ClientRectangle.Width, (double)base.ClientRectangle.Height);
+            snowEngine = new SnowEngine(numberOfSnowFlakes, base.ClientRectangle.Width, base.ClientRectangle.Height);
             for (int i = 0; i < numberOfSnowFlakes; i++)
             {
                 // Flakes start at x in [1, width + 1) and y in [1, height/2 + 1), so they begin in
                 // the upper half. Each speed falls in [1.75, 5.75).
-                snowEngine.generateSnowFlake((double)base.ClientRectangle.Width, (double) (base.ClientRectangle.Height / 2), 3.0, 3.0);
+                snowEngine.generateSnowFlake(base.ClientRectangle.Width, base.ClientRectangle.Height / 2, 3.0, 3.0);
             }
         }
 
