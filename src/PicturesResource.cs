@@ -28,8 +28,7 @@ namespace SnowStorm
                 // two threads arriving at once could each create one.
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager = new ResourceManager("SnowStorm.PicturesResource", typeof(PicturesResource).Assembly);
-                    resourceMan = manager;
+                    resourceMan = new ResourceManager("SnowStorm.PicturesResource", typeof(PicturesResource).Assembly);
                 }
                 return resourceMan;
             }
@@ -56,8 +55,7 @@ namespace SnowStorm
             {
                 // The cast fails if the stored object is not a Bitmap, and a missing name yields
                 // null.
-                object obj2 = ResourceManager.GetObject("snow", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("snow", resourceCulture);
             }
         }
 
@@ -65,8 +63,7 @@ namespace SnowStorm
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("SnowMan1", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("SnowMan1", resourceCulture);
             }
         }
 
@@ -74,8 +71,7 @@ namespace SnowStorm
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("SnowMan2", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("SnowMan2", resourceCulture);
             }
         }
     }

@@ -34,8 +34,7 @@ namespace SnowStorm.Properties
             {
                 if (object.ReferenceEquals(_resMgr, null))
                 {
-                    ResourceManager manager = new ResourceManager("SnowStorm.Properties.Resources", typeof(Resources).Assembly);
-                    _resMgr = manager;
+                    _resMgr = new ResourceManager("SnowStorm.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
