@@ -41,7 +41,7 @@ namespace SnowStorm
             wind = 0.0;
             attrib = new ImageAttributes();
             // Sets black as the transparent colour key.
-            attrib.SetColorKey(Color.FromArgb(0, 0, 0), Color.FromArgb(0, 0, 0));
+            attrib.SetColorKey(Color.Black, Color.Black);
         }
 
         public void generateSnowFlake(double x, double y, double xv, double yv)
